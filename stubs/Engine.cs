@@ -1,0 +1,124 @@
+// Stand-in for the Unity engine's player loop, the host's side of the engine stand-in: the loaded
+// scene's objects, the frames (Awake, Start, Update, then coroutines), and LoadLevel at a frame's end.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine {
+
+	public static class Engine {
+
+		// The live objects of the loaded scene.
+		public static List<GameObject> objects = new List<GameObject> ();
+		// Builds the objects of a scene by name; the scene files' part.
+		public static Action<string> buildScene;
+		// Where the stand-ins' lines go.
+		public static TextWriter output = Console.Out;
+		public static bool quit;
+
+		internal static float time;
+		internal static float levelStart;
+		internal static string levelToLoad;
+
+		class Routine {
+			public MonoBehaviour owner;
+			public IEnumerator steps;
+			public float resumeAt;
+		}
+
+		static List<Routine> routines = new List<Routine> ();
+		static HashSet<MonoBehaviour> awoken = new HashSet<MonoBehaviour> ();
+		static HashSet<MonoBehaviour> started = new HashSet<MonoBehaviour> ();
+
+		// A new start of the program: no objects, no routines, signed out, the prefs read from the file (none: empty).
+		public static void Reset (string prefsFile) {
+			foreach (GameObject obj in objects.ToArray ()) {
+				Object.Destroy (obj);
+			}
+			routines.Clear ();
+			awoken.Clear ();
+			started.Clear ();
+			time = 0;
+			quit = false;
+			levelToLoad = null;
+			Social.Active = null;
+			PlayerPrefs.Open (prefsFile);
+		}
+
+		// Every object not kept is destroyed, then the scene is built.
+		public static void Load (string scene) {
+			foreach (GameObject obj in objects.ToArray ()) {
+				if (!obj.kept) {
+					Object.Destroy (obj);
+				}
+			}
+			Application.loadedLevelName = scene;
+			levelStart = time;
+			buildScene (scene);
+		}
+
+		public static void Frame (float deltaTime) {
+			Time.deltaTime = deltaTime;
+			time += deltaTime;
+			foreach (MonoBehaviour script in Scripts ()) {
+				if (awoken.Add (script)) {
+					Call (script, "Awake");
+				}
+			}
+			foreach (MonoBehaviour script in Scripts ()) {
+				if (script != null && script.enabled && started.Add (script)) {
+					Call (script, "Start");
+				}
+			}
+			foreach (MonoBehaviour script in Scripts ()) {
+				if (script != null && script.enabled) {
+					Call (script, "Update");
+				}
+			}
+			foreach (Routine routine in routines.ToArray ()) {
+				if (time >= routine.resumeAt) {
+					Step (routine);
+				}
+			}
+			if (levelToLoad != null) {
+				string scene = levelToLoad;
+				levelToLoad = null;
+				Load (scene);
+			}
+		}
+
+		public static void Print (string line) {
+			output.WriteLine (line);
+		}
+
+		// Runs to the first yield at once.
+		internal static void StartRoutine (MonoBehaviour owner, IEnumerator steps) {
+			Routine routine = new Routine { owner = owner, steps = steps };
+			routines.Add (routine);
+			Step (routine);
+		}
+
+		static void Step (Routine routine) {
+			if (routine.owner == null || !routine.steps.MoveNext ()) {
+				routines.Remove (routine);
+				return;
+			}
+			WaitForSeconds wait = routine.steps.Current as WaitForSeconds;
+			routine.resumeAt = time + (wait == null ? 0 : wait.seconds);
+		}
+
+		static List<MonoBehaviour> Scripts () {
+			return objects.SelectMany (obj => obj.GetComponents<MonoBehaviour> ()).ToList ();
+		}
+
+		static void Call (MonoBehaviour script, string name) {
+			MethodInfo method = script.GetType ().GetMethod (name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (method != null) {
+				method.Invoke (script, BindingFlags.DoNotWrapExceptions, null, null, null);
+			}
+		}
+	}
+}
