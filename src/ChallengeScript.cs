@@ -21,7 +21,7 @@ public class ChallengeScript : MonoBehaviour {
 	public void newGame()
 	{
 		challenge = true;
-		level = 0;
+		level = 1;
 		score = 0;
 		actualTime = 180f;
 		// This initial value is never returned; nextLevel overwrites it before use.

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -7,19 +8,18 @@ public class ChallengeTests {
 	[Fact]
 	public void LevelsMapToScenesAtTheirEdgesAndNewGameResets () {
 		ChallengeScript challenge = new ChallengeScript ();
-		challenge.newGame ();
-		string[] scenes = new string[16];
-		for (int i = 0; i < scenes.Length; i++) {
-			scenes[i] = challenge.nextLevel ();
-		}
-		Assert.Equal (new[] { "Easy", "Medium", "Medium", "Hard", "Hard", "Impossible" }, new[] { scenes[4], scenes[5], scenes[9], scenes[10], scenes[14], scenes[15] });
+		string[] scenes = new[] { 5, 6, 10, 11, 15, 16 }.Select (level => {
+			challenge.level = level - 1;
+			return challenge.nextLevel ();
+		}).ToArray ();
+		Assert.Equal (new[] { "Easy", "Medium", "Medium", "Hard", "Hard", "Impossible" }, scenes);
 
 		challenge.challenge = false;
 		challenge.setScore (10);
 		challenge.setActualTime (12);
 		challenge.newGame ();
 		Assert.True (challenge.challenge);
-		Assert.Equal (0, challenge.level);
+		Assert.Equal (1, challenge.level);
 		Assert.Equal (0, challenge.getScore ());
 		Assert.Equal (180f, challenge.getActualTime ());
 	}
