@@ -132,14 +132,14 @@ public class MainGame : MonoBehaviour {
 				timer += Time.deltaTime;
 				// Formatted as mm:ss, e.g. 125.4 s gives 02:05.
 				minutes = Mathf.Floor (timer / 60);
-				seconds = timer % 60;
+				seconds = Mathf.Floor (timer % 60);
 				timerText.text = " Time: " + minutes.ToString ("00") + ":" + seconds.ToString ("00");
 			} else {
 				//mode Challenge - countdown time
 
 				if (gameOverChallenge == false) {
 					minutes = Mathf.Floor (maxTime / 60);
-					seconds = maxTime % 60;
+					seconds = Mathf.Floor (maxTime % 60);
 					timerText.text = " Time: " + minutes.ToString ("00") + ":" + seconds.ToString ("00");
 
 					maxTime -= Time.deltaTime;
@@ -377,11 +377,11 @@ public class MainGame : MonoBehaviour {
 				}
 
 				minutes = Mathf.Floor (timer / 60);
-				seconds = timer % 60;
+				seconds = Mathf.Floor (timer % 60);
 				myTimerText.text = minutes.ToString ("00") + ":" + seconds.ToString ("00");
 
 				minutes = Mathf.Floor (myRecord / 60);
-				seconds = myRecord % 60;
+				seconds = Mathf.Floor (myRecord % 60);
 				bestTimeText.text = minutes.ToString ("00") + ":" + seconds.ToString ("00");
 
 				//count plays casual for achievements
