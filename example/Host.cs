@@ -76,21 +76,22 @@ public static class Host {
 		Show ();
 	}
 
-	// What a button wired to that public method does when clicked, then one frame. Object names may hold spaces.
+	// What a button wired to that public method does when clicked, in one frame. Object names may hold spaces.
 	static void Click (string[] words) {
-		for (int k = words.Length - 1; k > 0; k--) {
-			GameObject target = GameObject.Find (string.Join (" ", words, 0, k));
-			MethodInfo method = null;
-			Component part = target == null ? null : target.GetComponents<Component> ().FirstOrDefault (c => (method = c.GetType ().GetMethod (words[k])) != null);
-			if (part != null) {
-				string argument = string.Join (" ", words.Skip (k + 1));
-				object[] arguments = method.GetParameters ().Select (p => Convert.ChangeType (argument, p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
-				method.Invoke (part, BindingFlags.DoNotWrapExceptions, null, arguments, null);
-				Engine.Frame (frame);
-				return;
+		Engine.Frame (frame, () => {
+			for (int k = words.Length - 1; k > 0; k--) {
+				GameObject target = GameObject.Find (string.Join (" ", words, 0, k));
+				MethodInfo method = null;
+				Component part = target == null ? null : target.GetComponents<Component> ().FirstOrDefault (c => (method = c.GetType ().GetMethod (words[k])) != null);
+				if (part != null) {
+					string argument = string.Join (" ", words.Skip (k + 1));
+					object[] arguments = method.GetParameters ().Select (p => Convert.ChangeType (argument, p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
+					method.Invoke (part, BindingFlags.DoNotWrapExceptions, null, arguments, null);
+					return;
+				}
 			}
-		}
-		Engine.Print ("nothing to click: " + string.Join (" ", words));
+			Engine.Print ("nothing to click: " + string.Join (" ", words));
+		});
 	}
 
 	// The scene, the board (a cell's number, its sprite where not the normal one, * where it can be clicked),

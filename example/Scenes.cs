@@ -121,10 +121,8 @@ static class Scenes {
 		game.bestScoreClearText = Label ("Best Score Clear", true);
 		game.helpText = Label ("Help Sum", false);
 		game.helpText2 = Label ("Help Your Path", false);
-		game.tagNewCasual = new GameObject ("Tag New Casual Record").AddComponent<Image> ();
-		game.tagNewCasual.enabled = false;
-		game.tagNewChallenge = new GameObject ("Tag New Challenge Record").AddComponent<Image> ();
-		game.tagNewChallenge.enabled = false;
+		game.tagNewCasual = Tag ("Tag New Casual Record");
+		game.tagNewChallenge = Tag ("Tag New Challenge Record");
 
 		BasicCommands commands = gm.AddComponent<BasicCommands> ();
 		commands.panelGame = Panel ("Panel Game", "PanelSlideOutGame");
@@ -136,6 +134,13 @@ static class Scenes {
 
 		gm.AddComponent<GameService> ();
 		gm.AddComponent<StartupADs> ();
+	}
+
+	static Image Tag (string name) {
+		Image tag = new GameObject (name).AddComponent<Image> ();
+		tag.sprite = new Sprite ("new record", 1, 1);
+		tag.enabled = false;
+		return tag;
 	}
 
 	static Text Label (string name, bool enabled) {

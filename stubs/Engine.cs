@@ -60,7 +60,8 @@ namespace UnityEngine {
 			buildScene (scene);
 		}
 
-		public static void Frame (float deltaTime) {
+		// The host's events (a click) come after Start, before Update, as the UI's events do.
+		public static void Frame (float deltaTime, Action events = null) {
 			Time.deltaTime = deltaTime;
 			time += deltaTime;
 			foreach (MonoBehaviour script in Scripts ()) {
@@ -72,6 +73,9 @@ namespace UnityEngine {
 				if (script != null && script.enabled && started.Add (script)) {
 					Call (script, "Start");
 				}
+			}
+			if (events != null) {
+				events ();
 			}
 			foreach (MonoBehaviour script in Scripts ()) {
 				if (script != null && script.enabled) {

@@ -31,6 +31,10 @@ public class GameTests {
 		return printed;
 	}
 
+	static string Timer (string printed) {
+		return Regex.Matches (printed, "Timer: .*").Last ().Value;
+	}
+
 	static string Last (string printed) {
 		return printed.Substring (printed.LastIndexOf ("== "));
 	}
@@ -130,5 +134,138 @@ public class GameTests {
 		Assert.StartsWith ("== Levels", Last (Do ("wait 1")));
 		Assert.StartsWith ("== Home", Last (Do ("key Escape", "wait 1")));
 		Assert.Contains ("quit", Do ("key Escape"));
+	}
+
+	[Fact]
+	public void CasualWrongPathShakesAndBestPathWinsWithARecord () {
+		Home ();
+		Do ("_GM ExitPanel Levels", "wait 1");
+		string[] board = Cells (Do ("_GM ExitPanelCasual Easy", "wait 1"));
+		Assert.Equal (new[] { "*", "*", "", "*", "", "", "", "", "" }, board.Select (cell => Regex.Replace (cell, @"^\d+", "")));
+
+		int sum;
+		List<int> path = BestPath (Do ("wait 0"), out sum);
+		int last = path[path.Count - 2];
+		string wrong = Do (path.Select (cell => "_GM clickPiece " + cell).Append ("_GM clickPiece " + (last == 5 ? 7 : 5)).ToArray ());
+		Assert.Contains ("(", Cells (wrong)[path[0]]);
+		wrong = Do ("_GM checkPath");
+		Assert.Contains ("vibrate", wrong);
+		Assert.Contains ("Panel Game: ShakeScreen", wrong);
+		Assert.Equal (board, Cells (wrong));
+
+		string won = Do ("wait 2") + Win ();
+		Assert.Contains ("Panel Congrats: PauseSlideIn", won);
+		string best = Regex.Match (won, "My Time: (.*)").Groups[1].Value;
+		Assert.Contains ("Best Time: " + best, won);
+		Assert.Contains ("Tag New Casual Record: image new record", won);
+		Assert.Contains ("achievement ACHIEVEMENT_ID_WIN_EASY: 100", won);
+
+		Do ("_GM CongratsReload Easy", "wait 4");
+		string again = Win ();
+		Assert.DoesNotContain ("My Time: " + best, again);
+		Assert.Contains ("Best Time: " + best, again);
+		Assert.DoesNotContain ("Tag New Casual Record", again);
+		Assert.StartsWith ("== Home", Last (Do ("_GM CongratsHome", "wait 1")));
+	}
+
+	[Fact]
+	public void ChallengeCountsDownThroughTheLevelsToGameOverAndTheLeaderboard () {
+		Home ();
+		Assert.Contains ("Timer: Time: 02:59", Do ("_GM ExitPanelChallenge Easy", "wait 1"));
+		string[] scenes = { "Easy", "Easy", "Easy", "Easy", "Medium", "Medium", "Medium", "Medium", "Medium", "Hard", "Hard", "Hard", "Hard", "Hard", "Impossible" };
+		for (int level = 0; level < scenes.Length; level++) {
+			Assert.Contains ("My Score Clear: " + (level + 1), Win ());
+			Assert.StartsWith ("== " + scenes[level], Last (Do ("_GM NextLevelOn", "wait 1")));
+		}
+		Assert.Equal (36, Cells (Do ("wait 0")).Length);
+		Assert.Contains ("My Score Clear: 16", Win ());
+
+		string over = Do ("_GM NextLevelOn", "wait 180");
+		Assert.Contains ("leaderboard LEADERBOARD_ID_CHALLENGE: score 16", over);
+		Assert.Contains ("My Score: 16\nBest Score: 16\nTag New Challenge Record: image new record", over);
+		Assert.Contains ("leaderboard LEADERBOARD_ID_CHALLENGE: best 16", Do ("_GM openRanking"));
+
+		string again = Do ("_GM GameOverReload", "wait 1");
+		Assert.StartsWith ("== Easy", Last (again));
+		Assert.Contains ("Timer: Time: 02:59", again);
+		for (int level = 0; level < 5; level++) {
+			Win ();
+			again = Do ("_GM NextLevelOn", "wait 1");
+		}
+		Assert.StartsWith ("== Medium", Last (again));
+	}
+
+	[Fact]
+	public void ChallengeClockStopsAtZeroWithOneGameOver () {
+		Home ();
+		string over = Do ("_GM ExitPanelChallenge Easy", "wait 181");
+		Assert.Contains ("Timer: Time: 00:00", Last (over));
+		Assert.Contains ("Panel Game Over: PauseSlideIn", Last (over));
+		Assert.Single (Regex.Matches (over, "achievement ACHIEVEMENT_ID_CHALLENGE_1"));
+		Assert.DoesNotContain ("achievement", Do ("wait 10"));
+		Assert.StartsWith ("== Home", Last (Do ("_GM GameOverHome", "wait 1")));
+	}
+
+	[Fact]
+	public void PauseStopsTheClockAndItsButtonsLeave () {
+		Home ();
+		Do ("_GM ExitPanelCasual Easy", "wait 1");
+		string paused = Do ("wait 1.5", "_GM PauseOn");
+		Assert.Contains ("Panel Pause: PauseSlideIn", paused);
+		Assert.Equal (Timer (paused), Timer (Do ("wait 5")));
+		Do ("_GM PauseBack");
+		Assert.NotEqual (Timer (paused), Timer (Do ("wait 2")));
+		Do ("_GM PauseOn");
+		Assert.Contains ("Timer: Time: 00:00", Do ("_GM PauseReload Easy", "wait 1"));
+		Do ("_GM PauseOn");
+		Assert.StartsWith ("== Home", Last (Do ("_GM PauseHome", "wait 1")));
+	}
+
+	[Fact]
+	public void HelpPlaysAnAdThenShowsTheBestSumAndYourPath () {
+		Home ();
+		string board = Do ("_GM ExitPanelCasual Easy", "wait 1");
+		int sum;
+		List<int> path = BestPath (board, out sum);
+		string open = Do ("_GM HelpOn");
+		Assert.Contains ("Panel Help: PauseSlideIn", open);
+		Assert.Equal (Timer (open), Timer (Do ("wait 3")));
+		string help = Do ("_GM callHelp");
+		Assert.Contains ("video ad: YOUR_ADCOLONY_ZONE_ID", help);
+		Assert.Contains ("Help Sum: Sum Path: " + sum + "\nHelp Your Path: Your Path: 0", help);
+		Assert.Contains ("Panel Help: PauseSlideOut", help);
+	}
+
+	[Fact]
+	public void AnEarlierCellCutsThePathAndItsSumBack () {
+		Home ();
+		string board = Do ("_GM ExitPanelCasual Medium", "wait 1", "_GM HelpOn", "_GM callHelp");
+		int[] numbers = Cells (board).Select (cell => int.Parse (cell.TrimEnd ('*'))).ToArray ();
+		Assert.Contains ("Your Path: " + (numbers[1] + numbers[2] + numbers[6]), Do ("_GM clickPiece 1", "_GM clickPiece 2", "_GM clickPiece 6", "wait 0"));
+		string cut = Do ("_GM clickPiece 1", "wait 0");
+		Assert.Contains ("Your Path: " + numbers[1], cut);
+		Assert.Equal (new[] { "0*", numbers[1] + "(left)*", numbers[2] + "*", numbers[3] + "", numbers[4] + "", numbers[5] + "*" }, Cells (cut).Take (6));
+	}
+
+	[Fact]
+	public void NoCellBeyondARowsEdgeCanBeClicked () {
+		Home ();
+		Do ("_GM ExitPanelCasual Easy", "wait 1");
+		Assert.DoesNotContain ("*", Cells (Do ("_GM clickPiece 3"))[2]);
+		Assert.DoesNotContain ("*", Cells (Do ("_GM clickPiece 4", "_GM clickPiece 5"))[6]);
+	}
+
+	[Fact]
+	public void AchievementsAreReportedOnlyWhileSignedIn () {
+		Start ();
+		PlayerPrefs.SetInt ("WinEasy", 1);
+		Assert.DoesNotContain ("achievement", Do ("Main Camera verifyAchievements"));
+		Do ("Tutorial callGPGS", "wait 1");
+		Assert.Contains ("achievement ACHIEVEMENT_ID_WIN_EASY: 100", Do ("_GM verifyAchievements"));
+		string facebook = Do ("_GM OpenFacebookPage");
+		Assert.Contains ("open https://www.facebook.com/elrelix/", facebook);
+		Assert.Contains ("achievement ACHIEVEMENT_ID_FACEBOOK: 100", facebook);
+		Assert.Contains ("achievements:\n  ACHIEVEMENT_ID_WIN_EASY 100\n  ACHIEVEMENT_ID_FACEBOOK 100", Do ("_GM openAchievements"));
+		Assert.Contains ("open https://example.org/", Do ("_GM OpenURL https://example.org/"));
 	}
 }
