@@ -217,7 +217,7 @@ namespace UnityEngine {
 
 	// Orthographic and centred on (0, 0); orthographicSize is half the view's height.
 	public class Camera : Behaviour {
-		public float orthographicSize = 5;
+		float orthographicSize = 5;
 
 		public static Camera main {
 			get { return Engine.objects.Select (obj => obj.GetComponent<Camera> ()).FirstOrDefault (camera => camera != null); }
