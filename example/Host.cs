@@ -41,7 +41,7 @@ public static class Host {
 		Show ();
 	}
 
-	public static void Run (float seconds) {
+	static void Run (float seconds) {
 		pending += seconds;
 		while (pending >= frame && !Engine.quit) {
 			Engine.Frame (frame);
@@ -81,13 +81,17 @@ public static class Host {
 		Engine.Frame (frame, () => {
 			for (int k = words.Length - 1; k > 0; k--) {
 				GameObject target = GameObject.Find (string.Join (" ", words, 0, k));
-				MethodInfo method = null;
-				Component part = target == null ? null : target.GetComponents<Component> ().FirstOrDefault (c => (method = c.GetType ().GetMethod (words[k])) != null);
-				if (part != null) {
-					string argument = string.Join (" ", words.Skip (k + 1));
-					object[] arguments = method.GetParameters ().Select (p => Convert.ChangeType (argument, p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
-					method.Invoke (part, BindingFlags.DoNotWrapExceptions, null, arguments, null);
-					return;
+				if (target == null) {
+					continue;
+				}
+				foreach (Component part in target.GetComponents<Component> ()) {
+					MethodInfo method = part.GetType ().GetMethod (words[k]);
+					if (method != null) {
+						string argument = string.Join (" ", words.Skip (k + 1));
+						object[] arguments = method.GetParameters ().Select (p => Convert.ChangeType (argument, p.ParameterType, CultureInfo.InvariantCulture)).ToArray ();
+						method.Invoke (part, BindingFlags.DoNotWrapExceptions, null, arguments, null);
+						return;
+					}
 				}
 			}
 			Engine.Print ("nothing to click: " + string.Join (" ", words));
