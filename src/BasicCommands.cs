@@ -169,9 +169,10 @@ public class BasicCommands : MonoBehaviour {
 		animatorPause.Play ("PauseSlideOut");
 		animatorGame.Play ("FadeIn");
 
-		// Overrides the FadeIn just played; the slide-out length read below sets the delay before
-		// the scene loads.
+		// Overrides the FadeIn just played; updating the animator makes it the current state, so the
+		// slide-out length read below sets the delay before the scene loads.
 		animatorGame.Play ("PanelSlideOutGame");
+		animatorGame.Update (0);
 		AnimatorStateInfo stateInfo = animatorGame.GetCurrentAnimatorStateInfo(0);
 		StartCoroutine (panelAnim.Wait (stateInfo.length, "Home"));
 	}
@@ -183,6 +184,7 @@ public class BasicCommands : MonoBehaviour {
 		animatorGame.Play ("FadeIn");
 
 		animatorGame.Play ("PanelSlideOutGame");
+		animatorGame.Update (0);
 		AnimatorStateInfo stateInfo = animatorGame.GetCurrentAnimatorStateInfo(0);
 		StartCoroutine (panelAnim.Wait (stateInfo.length, scene));
 	}
@@ -233,6 +235,7 @@ public class BasicCommands : MonoBehaviour {
 		animatorGame.Play ("FadeIn");
 
 		animatorGame.Play ("PanelSlideOutGame");
+		animatorGame.Update (0);
 		AnimatorStateInfo stateInfo = animatorGame.GetCurrentAnimatorStateInfo(0);
 		StartCoroutine (panelAnim.Wait (stateInfo.length, "Home"));
 	}
@@ -244,6 +247,7 @@ public class BasicCommands : MonoBehaviour {
 		animatorGame.Play ("FadeIn");
 
 		animatorGame.Play ("PanelSlideOutGame");
+		animatorGame.Update (0);
 		AnimatorStateInfo stateInfo = animatorGame.GetCurrentAnimatorStateInfo(0);
 		StartCoroutine (panelAnim.Wait (stateInfo.length, scene));
 	}
@@ -276,6 +280,7 @@ public class BasicCommands : MonoBehaviour {
 		animatorGame.Play ("FadeIn");
 
 		animatorGame.Play ("PanelSlideOutGame");
+		animatorGame.Update (0);
 		AnimatorStateInfo stateInfo = animatorGame.GetCurrentAnimatorStateInfo(0);
 		StartCoroutine (panelAnim.Wait (stateInfo.length, "Home"));
 	}
@@ -287,6 +292,7 @@ public class BasicCommands : MonoBehaviour {
 		animatorGame.Play ("FadeIn");
 
 		animatorGame.Play ("PanelSlideOutGame");
+		animatorGame.Update (0);
 
 		// Resets the persistent challenge state before reloading its first level.
 		GameObject challenge = GameObject.Find ("Challenge");
@@ -315,6 +321,7 @@ public class BasicCommands : MonoBehaviour {
 		animatorGame.Play ("FadeIn");
 
 		animatorGame.Play ("PanelSlideOutGame");
+		animatorGame.Update (0);
 		AnimatorStateInfo stateInfo = animatorGame.GetCurrentAnimatorStateInfo(0);
 
 		GameObject challenge = GameObject.Find ("Challenge");

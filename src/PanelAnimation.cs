@@ -18,6 +18,9 @@ public class PanelAnimation : MonoBehaviour {
 		SoundManager.instance.playButton ();
 
 		anim.Play ("PanelSlideOut"); //anime botoes
+		// A state played becomes the current one at the animator's next update, so update it now
+		// to read the slide-out's length.
+		anim.Update (0);
 
 		AnimatorStateInfo stateInfo = anim.GetCurrentAnimatorStateInfo(0);
 
@@ -34,6 +37,7 @@ public class PanelAnimation : MonoBehaviour {
 		challenge.GetComponent<ChallengeScript> ().challenge = false;
 
 		anim.Play ("PanelSlideOut"); //anime botoes
+		anim.Update (0);
 
 		AnimatorStateInfo stateInfo = anim.GetCurrentAnimatorStateInfo(0);
 
@@ -51,6 +55,7 @@ public class PanelAnimation : MonoBehaviour {
 		challenge.GetComponent<ChallengeScript> ().score = 0;
 
 		anim.Play ("PanelSlideOut"); //anime botoes
+		anim.Update (0);
 
 		AnimatorStateInfo stateInfo = anim.GetCurrentAnimatorStateInfo(0);
 

@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's player loop, the host's side of the engine stand-in: the loaded
-// scene's objects, the frames (Awake, Start, Update, then coroutines), and LoadLevel at a frame's end.
+// scene's objects, the frames (Awake, Start, Update, coroutines, then animators), and LoadLevel at a
+// frame's end.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -85,6 +86,11 @@ namespace UnityEngine {
 			foreach (Routine routine in routines.ToArray ()) {
 				if (time >= routine.resumeAt) {
 					Step (routine);
+				}
+			}
+			foreach (Animator animator in objects.SelectMany (obj => obj.GetComponents<Animator> ()).ToList ()) {
+				if (animator.enabled) {
+					animator.Update (deltaTime);
 				}
 			}
 			if (levelToLoad != null) {

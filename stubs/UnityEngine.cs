@@ -376,17 +376,24 @@ namespace UnityEngine {
 	}
 
 	// There are no clips: the animator keeps the last state played, and a state lasts what the scene gives.
+	// As in Unity, a state played becomes the current one at the animator's next update.
 	public class Animator : Behaviour {
 		public string state;
 		public Dictionary<string, float> lengths = new Dictionary<string, float> ();
+		string played;
 
 		public void Play (string stateName) {
-			state = stateName;
+			played = stateName;
+		}
+
+		public void Update (float deltaTime) {
+			state = played ?? state;
+			played = null;
 		}
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layer) {
 			float length;
-			lengths.TryGetValue (state, out length);
+			lengths.TryGetValue (state ?? "", out length);
 			return new AnimatorStateInfo { length = length };
 		}
 	}
