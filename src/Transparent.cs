@@ -28,6 +28,8 @@ public class Transparent : MonoBehaviour {
 		if(!plus){
 			currentMaterial.color = new Color (currentMaterial.color.r, currentMaterial.color.g, currentMaterial.color.b, currentMaterial.color.a - Time.deltaTime);
 			if(currentMaterial.color.a <= 0){
+				// The material copy is this object's own, so it goes with it.
+				Destroy(currentMaterial);
 				Destroy(this.transform.gameObject);
 			}
 		}

@@ -32,8 +32,9 @@ namespace UnityEngine {
 			obj.destroyed = true;
 			GameObject gameObject = obj as GameObject;
 			if (gameObject is null) {
-				Component component = (Component)obj;
-				component.gameObject.components.Remove (component);
+				if (obj is Component component) {
+					component.gameObject.components.Remove (component);
+				}
 				return;
 			}
 			Engine.objects.Remove (gameObject);
@@ -186,7 +187,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Material {
+	public class Material : Object {
 		public Color color = new Color (1, 1, 1, 1);
 	}
 
