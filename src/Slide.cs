@@ -63,8 +63,8 @@ public class Slide : MonoBehaviour {
 		// indicatorY is set as a fraction of world height and is overwritten here in world units.
 		indicatorY = worldH * indicatorY;
 	
-		// Create indicators
-		iniIndicatorX = indicatorSprite.bounds.size.x * 2 * (sprites.Length / 2);
+		// Create indicators, two widths apart and centred on x = 0
+		iniIndicatorX = indicatorSprite.bounds.size.x * 2 * ((sprites.Length - 1) / 2f);
 		iniIndicatorX = - iniIndicatorX;
 		indicators = new GameObject[sprites.Length];
 		for (int i = 0; i < indicators.Length; i++) {
