@@ -7,14 +7,14 @@ public class SoundManager : MonoBehaviour {
 	public AudioSource source;
 
 	/// <summary>
-	/// The first instance is kept. A later duplicate destroys only this component, not its object.
+	/// The first instance is kept. A later duplicate destroys its object, audio source and all.
 	/// </summary>
 	void Awake (){
 		if (instance == null) {
 			instance = this;
 		} 
 		else if (instance != null) {
-			Destroy (this);
+			Destroy (gameObject);
 		}
 		DontDestroyOnLoad (this);
 	}
