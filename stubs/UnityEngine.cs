@@ -394,7 +394,7 @@ namespace UnityEngine {
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layer) {
 			float length;
-			lengths.TryGetValue (state ?? "", out length);
+			lengths.TryGetValue (state, out length);
 			return new AnimatorStateInfo { length = length };
 		}
 	}
