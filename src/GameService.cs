@@ -119,7 +119,7 @@ public class GameService : MonoBehaviour {
 	public void submitScore(int score){
 		if (Social.localUser.authenticated) {
 			// Only called when a new local best is set.
-			Social.ReportScore ((long) score, "LEADERBOARD_ID_CHALLENGE", (bool success) => {
+			Social.ReportScore (score, "LEADERBOARD_ID_CHALLENGE", (bool success) => {
 				if (success) {
 					Debug.Log ("Score sent");
 				} else {
