@@ -162,8 +162,7 @@ public class Slide : MonoBehaviour {
 
 		for (int i = 0; i < sprites.Length; i++) {
 
-			GameObject image = null;
-			image = (GameObject)Instantiate (imagePrefab);
+			GameObject image = (GameObject)Instantiate (imagePrefab);
 
 			image.GetComponent<SpriteRenderer> ().sprite = sprites [i];
 			image.transform.position = new Vector3 (i * worldW, 0, 0);
