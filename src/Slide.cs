@@ -194,14 +194,14 @@ public class Slide : MonoBehaviour {
 			// Image 0 is the reference. A frame's step can pass -worldW * idPage, and
 			// adjustPosition then removes the overshoot.
 			if (images [0].transform.position.x > (-worldW * idPage)) {
-				float speedAnimation = 0;
+				float positionX = 0;
 				for (int i = 0; i < images.Length; i++) {
 					GameObject image = images [i];
-					speedAnimation = image.transform.position.x;
-					speedAnimation = speedAnimation + (-speed * Time.deltaTime);
-					image.transform.position = new Vector3 (speedAnimation, image.transform.position.y, image.transform.position.z);
+					positionX = image.transform.position.x;
+					positionX = positionX + (-speed * Time.deltaTime);
+					image.transform.position = new Vector3 (positionX, image.transform.position.y, image.transform.position.z);
 					if (i == (pageButton - 1)){
-						okayButton.transform.position = new Vector3(speedAnimation, okayButton.transform.position.y, okayButton.transform.position.z);
+						okayButton.transform.position = new Vector3(positionX, okayButton.transform.position.y, okayButton.transform.position.z);
 					}
 				}
 			} else {
@@ -213,14 +213,14 @@ public class Slide : MonoBehaviour {
 		}
 		if (right) {
 			if (images [0].transform.position.x < (-worldW * idPage)) {
-				float speedAnimation = 0;
+				float positionX = 0;
 				for (int i = 0; i < images.Length; i++) {
 					GameObject image = images [i];
-					speedAnimation = image.transform.position.x;
-					speedAnimation = speedAnimation + (speed * Time.deltaTime);
-					image.transform.position = new Vector3 (speedAnimation, image.transform.position.y, image.transform.position.z);
+					positionX = image.transform.position.x;
+					positionX = positionX + (speed * Time.deltaTime);
+					image.transform.position = new Vector3 (positionX, image.transform.position.y, image.transform.position.z);
 					if (i == (pageButton - 1)){
-						okayButton.transform.position = new Vector3(speedAnimation, okayButton.transform.position.y, okayButton.transform.position.z);
+						okayButton.transform.position = new Vector3(positionX, okayButton.transform.position.y, okayButton.transform.position.z);
 					}
 				}
 			} else {
