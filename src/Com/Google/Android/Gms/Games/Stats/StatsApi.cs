@@ -8,7 +8,7 @@ namespace Com.Google.Android.Gms.Games.Stats
 		/// <summary>
 		/// The load does not return stats directly; it returns a PendingResult to resolve.
 		/// </summary>
-		PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+		PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
 	}
 
 	public interface Stats_LoadPlayerStatsResult : Result
