@@ -65,12 +65,12 @@ namespace UnityEngine {
 		public static void Frame (float deltaTime, Action events = null) {
 			Time.deltaTime = deltaTime;
 			time += deltaTime;
-			foreach (MonoBehaviour script in Scripts ()) {
+			foreach (MonoBehaviour script in All<MonoBehaviour> ()) {
 				if (awoken.Add (script)) {
 					Call (script, "Awake");
 				}
 			}
-			foreach (MonoBehaviour script in Scripts ()) {
+			foreach (MonoBehaviour script in All<MonoBehaviour> ()) {
 				if (script != null && script.enabled && started.Add (script)) {
 					Call (script, "Start");
 				}
@@ -78,7 +78,7 @@ namespace UnityEngine {
 			if (events != null) {
 				events ();
 			}
-			foreach (MonoBehaviour script in Scripts ()) {
+			foreach (MonoBehaviour script in All<MonoBehaviour> ()) {
 				if (script != null && script.enabled) {
 					Call (script, "Update");
 				}
@@ -88,7 +88,7 @@ namespace UnityEngine {
 					Step (routine);
 				}
 			}
-			foreach (Animator animator in objects.SelectMany (obj => obj.GetComponents<Animator> ()).ToList ()) {
+			foreach (Animator animator in All<Animator> ()) {
 				if (animator.enabled) {
 					animator.Update (deltaTime);
 				}
@@ -120,8 +120,9 @@ namespace UnityEngine {
 			routine.resumeAt = time + (wait == null ? 0 : wait.seconds);
 		}
 
-		static List<MonoBehaviour> Scripts () {
-			return objects.SelectMany (obj => obj.GetComponents<MonoBehaviour> ()).ToList ();
+		// The loaded objects' components of that type, listed before any of them runs.
+		static List<T> All<T> () {
+			return objects.SelectMany (obj => obj.GetComponents<T> ()).ToList ();
 		}
 
 		static void Call (MonoBehaviour script, string name) {
